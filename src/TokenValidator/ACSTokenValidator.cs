@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -24,10 +25,10 @@ namespace TokenValidator
         {
             Match match = Regex.Match(header ?? "", "^WRAP access_token=\"((.+)&HMACSHA256=.+)\"$");
             NameValueCollection fields = HttpUtility.ParseQueryString(match.Groups[1].Value);
-            byte[] signature = new HMACSHA256(Encoding.UTF8.GetBytes(signingKey)).ComputeHash(Encoding.UTF8.GetBytes(match.Groups[2].Value));
+            string signature = Convert.ToBase64String(new HMACSHA256(Encoding.UTF8.GetBytes(signingKey)).ComputeHash(Encoding.UTF8.GetBytes(match.Groups[2].Value)));
             long expiresOn;
 
-            return Convert.ToBase64String(signature) == fields["HMACSHA256"] && fields["Issuer"] == issuerName && fields["Audience"] == realm
+            return fields["HMACSHA256"]?.Length == signature.Length && signature.Zip(fields["HMACSHA256"], (a, b) => a ^ b).Sum() == 0 && fields["Issuer"] == issuerName && fields["Audience"] == realm
                 && long.TryParse(fields["ExpiresOn"], out expiresOn) && expiresOn > DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
     }
