@@ -1,8 +1,6 @@
 using System;
 using System.ServiceModel;
 using StringReversalLibrary;
-using System.ServiceModel.Web;
-using TokenValidator;
 namespace Service_Process_String
 {
     public class svcProcessString
