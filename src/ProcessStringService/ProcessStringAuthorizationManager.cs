@@ -29,7 +29,7 @@ namespace ProcessStringService
         private static void DenyAccess()
         {
             // set the outgoing response status code to 401
-            WebOperationContext.Current.OutgoingResponse.StatusCode = System.Net.HttpStatusCode.Unauthorized;
+            WebOperationContext.Current.OutgoingResponse.StatusCode = HttpStatusCode.Unauthorized;
 
             // Add the WWW-Authenticate header to Outgoing response with a value of WRAP.
             WebOperationContext.Current.OutgoingResponse.Headers.Add("WWW-Authenticate", "WRAP");
